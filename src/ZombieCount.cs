@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ZombieCount : MonoBehaviour {
+
+	public static bool isMissionComplete;
+}
