@@ -1,30 +1,18 @@
-using System.IO;
 using UnityEngine;
 using Xunit;
-
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 public class MainMenuTests
 {
 	[Fact]
 	public void VolumeButtonStopsAndStartsTheMenuMusic()
 	{
-		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-		Engine.Scene(0, "MenuScene", () =>
-		{
-			new GameObject("Main Menu").AddComponent<MainMenu>();
-			var music = new GameObject("Music") { tag = "MusicManager" }.AddComponent<AMusicManagers>();
-			music.bgMusic_MenuClip = new AudioClip("Menu Music");
-		});
-		Engine.Start("MenuScene");
-		Engine.Frame();
-		var bgMusic = GameObject.Find("Music").GetComponent<AMusicManagers>().bgMusic;
+		Play.Start("MenuScene");
+		Play.Do("wait 0.1");
+		var bgMusic = Play.Find("Music").GetComponent<AMusicManagers>().bgMusic;
 		Assert.True(bgMusic.isPlaying);
-		Engine.click = new Vector2(50, 690);
-		Engine.Frame();
+		Play.Do("click 50 690");
 		Assert.False(bgMusic.isPlaying);
-		Engine.click = new Vector2(50, 690);
-		Engine.Frame();
+		Play.Do("click 50 690");
 		Assert.True(bgMusic.isPlaying);
 	}
 }

@@ -28,7 +28,11 @@ namespace UnityEngine
 			Console.WriteLine(line);
 		}
 
-		public static void Scene(int index, string name, Action build) => scenes.Insert(index, (name, build));
+		public static void Scene(int index, string name, Action build)
+		{
+			while (scenes.Count <= index) scenes.Add(default);
+			scenes[index] = (name, build);
+		}
 
 		internal static int Index(string name) => scenes.FindIndex(s => string.Equals(s.name, name, StringComparison.OrdinalIgnoreCase));
 

@@ -1,0 +1,23 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Starts a first run at one of the host's scenes, with no saved settings, and types the player's commands.
+static class Play
+{
+	public static void Start(string scene)
+	{
+		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+		MainMenu.vol = true;
+		Host.Start(scene);
+	}
+
+	public static void Do(params string[] commands)
+	{
+		foreach (var c in commands) Host.Run(c);
+	}
+
+	public static GameObject Find(string name) => GameObject.Find(name);
+}
