@@ -20,6 +20,7 @@ public static class Host
 	{
 		Scenes.Register();
 		Engine.Start(scene);
+		Engine.Frame();
 	}
 
 	// One command; each runs at least one frame. Positions are from the top left of the 1024x768 screen.

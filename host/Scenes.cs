@@ -135,8 +135,8 @@ public static class Scenes
 		var animator = Add<Animator>(player);
 		var input = Add<FPSInputController>(player);
 		var weapon = O("Weapons", player);
-		O("MP5KA4", weapon);
-		O("RPG", weapon);
+		Add<Gun>(O("MP5KA4", weapon), g => g.damage = 25);
+		Add<Gun>(O("RPG", weapon), g => g.damage = 100);
 		deadBody = O("DeadBody");
 		deadBody.transform.position = new Vector3(0, -100, 0);
 		var levels = new GameObject[8];

@@ -24,4 +24,14 @@ public class DialogueBoxesInteraction : MonoBehaviour {
 	{
 		DialogsList[index].SetActiveRecursively(false);	
 	}
+	
+	public void LoadMenu(int index)
+	{
+		LoadDialogScreen(index);
+	}
+	
+	public void UnLoadMenu(int index)
+	{
+		UnLoadDialogScreen(index);
+	}
 }

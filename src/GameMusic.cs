@@ -17,11 +17,11 @@ public class GameMusic : MonoBehaviour
 		// this will run when game start first time 
 		PlayerPrefs.SetInt("is_first time game install m",1);
 		// and this below code will make default on sound on if player is not offed it first
-			PlayerPrefs.SetInt("music",1);
+			PlayerPrefs.SetInt("Music",1);
 			is_music_On=true;
 		}
 		
-		if(PlayerPrefs.GetInt("music") == 1)
+		if(PlayerPrefs.GetInt("Music") == 1)
 		{
 			is_music_On=true;
 			
@@ -84,7 +84,7 @@ GameObject.Find("MenuMusic").SendMessage("MusicOff");
 								
 								menumusic.texture = music_tex_off[0];
 							}				
-							PlayerPrefs.SetInt("music",1);
+							PlayerPrefs.SetInt("Music",1);
 							
 							GameObject.Find("MenuMusic").SendMessage("MusicOn");
 					
@@ -112,7 +112,7 @@ GameObject.Find("MenuMusic").SendMessage("MusicOff");
 								menumusic.texture = music_tex_off[0];
 							}	
 							
-							PlayerPrefs.SetInt("music",0);
+							PlayerPrefs.SetInt("Music",0);
 						}
 					}		
 				}
@@ -182,13 +182,13 @@ GameObject.Find("MenuMusic").SendMessage("MusicOff");
 					if (MenuSound.is_Sound_On == true) {
 							audio.PlayOneShot (click, 1.0F);	
 					}	
-					PlayerPrefs.SetInt ("music", 0);
+					PlayerPrefs.SetInt ("Music", 0);
 					
 			} else {
 					is_music_On = true;
 					
 					menumusic.texture = music_tex_on [0];
-					PlayerPrefs.SetInt ("music", 1);
+					PlayerPrefs.SetInt ("Music", 1);
 			
 			
 				GameObject.Find("MenuMusic").SendMessage("MusicOn");

@@ -65,6 +65,11 @@ namespace UnityEngine
 		{
 			Time.deltaTime = step * Time.timeScale;
 			Time.timeSinceLevelLoad += Time.deltaTime;
+			foreach (var b in Live().Where(b => !b.started).ToList())
+			{
+				b.started = true;
+				Call(b, "Start");
+			}
 			var under = objects.LastOrDefault(g => g.activeInHierarchy && g.GetComponent<GUITexture>() is { enabled: true } t && t.HitTest(Input.mousePosition));
 			if (under != hover)
 			{
@@ -73,11 +78,6 @@ namespace UnityEngine
 				hover = under;
 			}
 			if (click != null && hover) Notify(hover, "OnMouseUp");
-			foreach (var b in Live().Where(b => !b.started).ToList())
-			{
-				b.started = true;
-				Call(b, "Start");
-			}
 			foreach (var b in Live().ToList())
 				if (b.enabled && b.gameObject.activeInHierarchy) Call(b, "Update");
 			foreach (var c in routines.ToList())
@@ -224,7 +224,7 @@ namespace UnityEngine
 	// Kept in a file between runs, as Unity keeps them; a test points path at a file of its own.
 	public static class PlayerPrefs
 	{
-		public static string path = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "ZombieShooter", "PlayerPrefs.txt");
+		public static string path = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create), "ZombieShooter", "PlayerPrefs.txt");
 		static Dictionary<string, int> values;
 		static string readFrom;
 

@@ -136,7 +136,7 @@ namespace UnityEngine
 		internal bool Tick()
 		{
 			if (!owner || !owner.gameObject.activeInHierarchy) return false;
-			return (wait -= Time.deltaTime) > 0 || Next();
+			return (wait -= Time.deltaTime) > 1e-4f || Next();
 		}
 
 		internal bool Next()
