@@ -8,6 +8,7 @@ public class JoinTests
 	{
 		Play.Start("Level1");
 		Play.Do("click 800 680");
+		Assert.Equal(1, PlayerPrefs.GetInt("Level"));
 		for (int shot = 0; shot < 8; shot++) Play.Do("button Fire");
 		Play.Do("wait 0.1");
 		Assert.True(ZombieCount.isMissionComplete);

@@ -4,12 +4,13 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Starts a first run at one of the host's scenes, with no saved settings, and types the player's commands.
+// Starts a run at one of the host's scenes with only the given saved settings, and types the player's commands.
 static class Play
 {
-	public static void Start(string scene)
+	public static void Start(string scene, params (string key, int value)[] saved)
 	{
 		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+		foreach (var s in saved) PlayerPrefs.SetInt(s.key, s.value);
 		MainMenu.vol = true;
 		Host.Start(scene);
 	}
