@@ -57,7 +57,8 @@ namespace UnityEngine
 			Input.axes.Clear();
 			Input.touches = new Touch[0];
 			Input.mousePosition = new Vector3(-1, -1, 0);
-			Load(int.TryParse(scene, out var i) ? i : Index(scene));
+			if (int.TryParse(scene, out var i)) Application.LoadLevel(i);
+			else Application.LoadLevel(scene);
 			EndFrame();
 		}
 
