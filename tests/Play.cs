@@ -20,5 +20,12 @@ static class Play
 		foreach (var c in commands) Host.Run(c);
 	}
 
+	// Every zombie in play takes a deadly hit through the script's own ApplyDamage; a frame later the round sees it.
+	public static void KillAll()
+	{
+		foreach (EnemyAI zombie in Object.FindObjectsOfType(typeof(EnemyAI))) zombie.ApplyDamage(100);
+		Do("wait 0.1");
+	}
+
 	public static GameObject Find(string name) => GameObject.Find(name);
 }

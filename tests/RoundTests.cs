@@ -6,12 +6,6 @@ public class RoundTests
 {
 	static Manager Round() => Play.Find("Game Manager").GetComponent<Manager>();
 
-	static void KillAll()
-	{
-		foreach (EnemyAI zombie in Object.FindObjectsOfType(typeof(EnemyAI))) zombie.ApplyDamage(100);
-		Play.Do("wait 0.1");
-	}
-
 	[Fact]
 	public void FirstRunUnlocksOnlyLevelOneWhoseButtonStartsTheRound()
 	{
@@ -33,7 +27,7 @@ public class RoundTests
 		Play.Do("wait 8");
 		Assert.StartsWith("01:59", Round().time.text);
 		Assert.Contains(Engine.drawn, d => d.StartsWith("texture healthbarEdge"));
-		KillAll();
+		Play.KillAll();
 		Assert.Equal("12 / 12", Round().target.text);
 		Assert.Equal("600", Round().scorePointsText.text);
 		Assert.NotNull(Play.Find("LevelComplete"));
@@ -76,7 +70,7 @@ public class RoundTests
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 		Play.Start("MapView");
 		Play.Do("button Level Button 1", "wait 0.1");
-		KillAll();
+		Play.KillAll();
 		Play.Do("button Next");
 		Assert.Equal(2, PlayerPrefs.GetInt("Level Number"));
 		Assert.Equal("LoadingScene5", Application.loadedLevelName);

@@ -8,8 +8,7 @@ public class RuleTests
 	{
 		Play.Start("MapView", ("Level Completed", 3));
 		Play.Do("button Level Button 1", "wait 0.1");
-		foreach (EnemyAI zombie in Object.FindObjectsOfType(typeof(EnemyAI))) zombie.ApplyDamage(100);
-		Play.Do("wait 0.1");
+		Play.KillAll();
 		Assert.NotNull(Play.Find("LevelComplete"));
 		Assert.Equal(3, PlayerPrefs.GetInt("Level Completed"));
 	}

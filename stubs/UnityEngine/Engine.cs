@@ -79,18 +79,23 @@ namespace UnityEngine
 				hover = under;
 			}
 			if (click != null && hover) Notify(hover, "OnMouseUp");
-			foreach (var b in Live().ToList())
-				if (b.enabled && b.gameObject.activeInHierarchy) Call(b, "Update");
+			Each("Update");
 			foreach (var c in routines.ToList())
 				if (!c.Tick()) routines.Remove(c);
 			drawn.Clear();
 			Event.current = new Event { type = EventType.Repaint };
-			foreach (var b in Live().ToList())
-				if (b.enabled && b.gameObject.activeInHierarchy) Call(b, "OnGUI");
+			Each("OnGUI");
 			click = null;
 			Input.keysDown.Clear();
 			Input.touches = new Touch[0];
 			EndFrame();
+		}
+
+		// Each enabled behaviour still active when its turn comes.
+		static void Each(string method)
+		{
+			foreach (var b in Live().ToList())
+				if (b.enabled && b.gameObject.activeInHierarchy) Call(b, method);
 		}
 
 		public static void Quit()
@@ -185,9 +190,10 @@ namespace UnityEngine
 
 		public static void LoadLevel(string name)
 		{
-			if (Engine.Index(name) < 0)
+			int index = Engine.Index(name);
+			if (index < 0)
 				Engine.Print("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings.");
-			else Engine.Load(Engine.Index(name));
+			else Engine.Load(index);
 		}
 
 		public static void Quit() => Engine.RequestQuit();
