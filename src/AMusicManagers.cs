@@ -35,19 +35,19 @@ public class AMusicManagers : MonoBehaviour {
 
 	public void setGamePlayBGMusic()
 	{
+		bgMusic.clip = bgMusic_GamePlayClip;
 		if(MainMenu.vol == true)
 		{
 		bgMusic.Stop();
-		bgMusic.clip = bgMusic_GamePlayClip;
 		bgMusic.Play();
 		}
 	}
 	public void setMenuBGMusic()
 	{
+		bgMusic.clip = bgMusic_MenuClip;
 		if(MainMenu.vol == true)
         {
 		bgMusic.Stop();
-		bgMusic.clip = bgMusic_MenuClip;
 		bgMusic.Play();
         }
 	}

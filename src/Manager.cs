@@ -252,7 +252,7 @@ public class Manager : MonoBehaviour {
 		{
 			PlayerPrefs.SetInt("Level Number", 1);
 			
-			StartCoroutine(waitForAnimation(8,"LevelOne"));
+			SetLevels();
 		}
 		health.maxValue = playerHealth;
 		

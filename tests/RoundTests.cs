@@ -74,6 +74,12 @@ public class RoundTests
 		Play.Do("button Next");
 		Assert.Equal(2, PlayerPrefs.GetInt("Level Number"));
 		Assert.Equal("LoadingScene5", Application.loadedLevelName);
+		Play.Start("GamePlay", ("Level Number", 8));
+		Play.KillAll();
+		Play.Do("button Next", "wait 0.1");
+		Assert.Equal("GamePlay", Application.loadedLevelName);
+		Assert.Equal("0 / 8", Round().target.text);
+		Assert.Null(Play.Find("LevelComplete"));
 	}
 
 	[Fact]
