@@ -240,7 +240,7 @@ public class Controllergame : MonoBehaviour
 					Handheld.SetActivityIndicatorStyle (AndroidActivityIndicatorStyle.Small);
 			Handheld.StartActivityIndicator();
 					waitBro();
-					Application.LoadLevel((Application.loadedLevel) + 1);
+					Application.LoadLevel(Application.loadedLevel + 1);
 				}
 				}
 				else if (!ZombieCount.isMissionComplete)

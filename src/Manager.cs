@@ -257,7 +257,7 @@ public class Manager : MonoBehaviour {
 		health.maxValue = playerHealth;
 		
 		target.text = deadZombies +" / " + targetZombies;
-		hint.text = "Kill  " + targetZombies + "   Zombies".ToString();
+		hint.text = "Kill  " + targetZombies + "   Zombies";
 		
 	}
 	private IEnumerator Wait()
@@ -276,7 +276,7 @@ public class Manager : MonoBehaviour {
 	
 		yield return new WaitForSeconds(2);
 		
-		hint.text = "Kill  " + targetZombies + "   Zombies".ToString();
+		hint.text = "Kill  " + targetZombies + "   Zombies";
 		yield return new WaitForSeconds(5);
 		Hint.SetActive(false);
 		
@@ -307,7 +307,7 @@ public class Manager : MonoBehaviour {
 		isAnimRUn = true;
 		GameObject.Find("Hood Controller").SendMessage ("DisableHood");
 		Hint.SetActive(true);
-		hint.text = "Kill  " + targetZombies + "   Zombies".ToString();
+		hint.text = "Kill  " + targetZombies + "   Zombies";
 		
 		
 		animator.SetBool(Level,true);
