@@ -187,7 +187,7 @@ public class Controllergame : MonoBehaviour
 						
 						GameObject bgmusic = GameObject.FindGameObjectWithTag("MusicManager");
 					Destroy(bgmusic);
-						Application.LoadLevel ("menuScene");
+						Application.LoadLevel ("MenuScene");
 					}
 					
 				}
